@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Data2Graph_Converter
+{
+    class FileWorker
+    {
+        private GlobalData globalData = GlobalData.getInstance();
+        public int realFileSize;
+
+             
+
+        public bool ReadFile(string filePath)
+        {
+            // Cleared first so that if opening or reading throws, the shared content is left null
+            // rather than holding the previous file.
+            globalData.FileContent = null;
+            
+            FileStream f = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+            byte[] byteArray = null;
+            try
+            {
+               
+                // The length is cast to int, so a file of 2 GB or more does not fit this buffer.
+                realFileSize = (int)f.Length;
+                byteArray = new byte[realFileSize];
+                int count;
+                int sum = 0;
+                // Stream.Read may return fewer bytes than asked, so the loop keeps reading at
+                // offset sum until the whole file is in the buffer or Read returns 0.
+                while ((count = f.Read(byteArray, sum, realFileSize - sum)) > 0)
+                {
+                    sum += count;
+                }
+                globalData.FileContent = byteArray;
+
+            }
+            finally
+            {
+                f.Close();
+
+            }
+
+           
+            if (byteArray != null)  
+                return (true);
+            return false;
+        }
+
+        public bool writeConfiguration(ListBox lb, CheckBox[] checkBoxes, TextBox[] textBoxes)
+        {
+            string configuration = "";
+            int checkBoxflags = 0;
+            string pressureConfig = "";
+
+            if ((checkBoxes != null) && (textBoxes != null))
+            {
+                for (int i = 0; i < checkBoxes.Length; i++)
+                {
+                    // Each check box sets the bit at its own index; for example, boxes 0 and 2
+                    // checked give flags 5.
+                    checkBoxflags |= checkBoxes[i].Checked == true ? (1 << i) : (0 << i);
+                }
+
+                // Exactly three text boxes are read, so the array needs at least three entries.
+                pressureConfig = ";" + textBoxes[0].Text + ";" + textBoxes[1].Text + ";" + textBoxes[2].Text;
+            }
+
+            // With no series chosen the configuration stays empty and an empty file is still
+            // written.
+            if (lb.Items.Count != 0)
+            {
+                configuration = "#1;";
+                foreach (var name in lb.Items)
+                {
+                    configuration += string.Format("{0};", name);
+                }
+                // The flags and the three pressure texts follow the #CFG marker, each separated by
+                // ';'. Example: "#1;A;B;#CFG;5;10;20;30".
+                configuration += string.Format("#CFG;{0}{1}", checkBoxflags, pressureConfig);
+
+                if (GlobalData.DataArr[2] != null)
+                {
+                    configuration += ";#DIN;";
+                    foreach (Defines.DigitalData btn in GlobalData.DataArr[2])
+                    {
+                        // Null entries are skipped, so the saved list can hold fewer pairs than
+                        // the array has slots.
+                        if (btn != null)
+                            configuration += string.Format("{0}:{1};", btn.On, btn.Off);
+                    }
+                }
+                if (GlobalData.DataArr[3] != null)
+                {
+                    configuration += "#DOUT;";
+                    foreach (Defines.DigitalData btn in GlobalData.DataArr[3])
+                    {
+                        if (btn != null)
+                            configuration += string.Format("{0}:{1};", btn.On, btn.Off);
+                    }
+                }
+            }
+
+            try
+            {
+                // The target file name is picked by the log version, so each version keeps its own
+                // configuration.
+                System.IO.File.WriteAllText(Defines.CONFIG_FILE_PATCH + Defines.FILE_NAMES[globalData.LogVersion], configuration);
+                return true;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                MessageBox.Show(Defines.STRG_MESSAGE_4, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+        }
+
+        private string appendData(string config, int[] zb)
+        {
+            for (int i = 0; i < zb.Length; i++)
+            {
+                // Values are joined by ':' and the last one ends with ','. Example: {1,2,3}
+                // appends "1:2:3,".
+                if (i == zb.Length - 1)
+                    config += zb[i].ToString() + ",";
+                else
+                    config += zb[i].ToString() + ":";
+            }
+            return config;
+        }
+
+        public int getData(byte[] myBuffer, int placeInArray, int byteCount)
+        {
+            byte[] tmpArr = new byte[byteCount];
+            // Three or more bytes are read as a 4-byte int, so placeInArray + 4 must stay inside
+            // the buffer. Two bytes are read as a sign-extended short, and fewer than two return
+            // 0.
+            if (byteCount > 2)
+            {
+                Buffer.BlockCopy(myBuffer, placeInArray, tmpArr, 0, byteCount);
+                return (BitConverter.ToInt32(tmpArr, 0));
+            }
+            else if (byteCount == 2)
+            {
+                Buffer.BlockCopy(myBuffer, placeInArray, tmpArr, 0, byteCount);
+                return (BitConverter.ToInt16(tmpArr, 0));
+            }
+            return (0);
+        }
+
+        public void createReportFile(string fileName, string date)    //Report
+        {
+            string filePath = Defines.CONFIG_FILE_PATCH + fileName;
+            // Any error while creating the file or writing it is swallowed, so a failed report
+            // gives no message.
+            if (!System.IO.File.Exists(filePath))
+            {
+                try
+                {
+                    FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate);
+                    fs.Close();
+                }
+                catch { }
+            }
+            // The date is inserted into the HTML as is, with no escaping.
+            string str = "<HTML><HEAD><TITLE>Raport</TITLE>\r\n</HEAD><BODY>\r\n<table border =\"0\" width=\"100%\">\r\n" +
+"  <tr>\r\n    <td width=\"1\"><IMG src=\"img_log_ploter.png\" style=\"width:30px;height:30px;\"></td>\r\n" +
+"    <td style =\"font-family: Calibri; font-size: 22px;\">LogPlotter</td>\r\n    <td width=\"15\"><IMG src=\"obrobex_logo.png\"></td>\r\n  </tr>\r\n" +
+"  <tr>\r\n    <td colspan = \"3\"><hr></hr></td>\r\n  </tr>\r\n  <tr>\r\n    <td colspan = \"3\" style = \"font-family: Calibri; font-size: 12px;\">Date: " + date + "</td>\r\n" +
+"  </tr>\r\n  <tr>\r\n    <td colspan = \"3\" align=\"center\"></BR><IMG src=\"image.png\"></BR></BR></td>\r\n  </tr>\r\n  <tr>\r\n    <td colspan = \"3\"><hr></hr></td>" +
+"  </tr>\r\n  <tr>\r\n    <td colspan = \"2\" style = \"font-family: Calibri; font-size: 12px;\">Obrobex UAB, Sample str. 1, 00000 Sampletown, Phone: +000 0 000 00 00, www.obrobex.example</td>\r\n" +
+"    <td style = \"font-family: Calibri; font-size: 12px; text-align:right;\">LogPlotter " + date + "</td>" + "\r\n  </tr>\r\n</table>\r\n</BODY>\r\n</HTML>\r\n";
+            try
+            {
+                System.IO.File.WriteAllText(filePath, str);
+            }
+            catch { }
+        }
+    }
+}
