@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
@@ -113,6 +114,81 @@ namespace Data2Graph_Converter
             {
                 MessageBox.Show(Defines.STRG_MESSAGE_4, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Mirror of writeConfiguration: the names between #1 and #CFG go into lb, the #CFG values
+        /// are passed over, and the On:Off pairs after #DIN and #DOUT are set, in order, on the
+        /// non-null channels of groups 2 and 3. Without a settings file the version's defaults
+        /// from GetDefaultCfgStr are read.
+        /// </summary>
+        public void readConfiguration(ListBox lb)
+        {
+            string filePath = Defines.CONFIG_FILE_PATCH + Defines.FILE_NAMES[globalData.LogVersion];
+            string configuration;
+
+            if (System.IO.File.Exists(filePath))
+            {
+                configuration = System.IO.File.ReadAllText(filePath);
+            }
+            else
+            {
+                Defines.CommonData[] defParArr;
+                switch (globalData.LogVersion)
+                {
+                    case 2:
+                        defParArr = Defines.C5_DEFAULT_PAR_ARR;
+                        break;
+                    case 3:
+                        defParArr = Defines.CAREL_DEFAULT_PAR_ARR;
+                        break;
+                    case Defines.TRV_VER:
+                        defParArr = Defines.TRV_DEFAULT_PAR_ARR;
+                        break;
+                    case 100:
+                        defParArr = Defines.C6_100_DEFAULT_PAR_ARR;
+                        break;
+                    case 101:
+                        defParArr = Defines.C6_101_DEFAULT_PAR_ARR;
+                        break;
+                    default: // Defines.C8_LOG_VER; no other version has a file name above
+                        defParArr = Defines.C8_DEFAULT_PAR_ARR;
+                        break;
+                }
+                configuration = Defines.GetDefaultCfgStr(defParArr, GlobalData.DataArr);
+            }
+
+            string section = "";
+            Queue<Defines.DigitalData> digitals = new Queue<Defines.DigitalData>();
+
+            lb.Items.Clear();
+            foreach (string item in configuration.Split(';'))
+            {
+                if (item.StartsWith("#"))
+                {
+                    section = item;
+                    if ((section == "#DIN") || (section == "#DOUT"))
+                    {
+                        foreach (Defines.DigitalData btn in GlobalData.DataArr[section == "#DIN" ? 2 : 3])
+                        {
+                            if (btn != null)
+                                digitals.Enqueue(btn);
+                        }
+                    }
+                }
+                else if (section == "#1")
+                {
+                    lb.Items.Add(item);
+                }
+                // The saved text ends with ';', so the last item is empty.
+                else if ((section != "#CFG") && (item.Length != 0))
+                {
+                    string[] levels = item.Split(':');
+                    Defines.DigitalData btn = digitals.Dequeue();
+                    btn.On = byte.Parse(levels[0]);
+                    btn.Off = byte.Parse(levels[1]);
+                }
             }
         }
 

@@ -41,6 +41,11 @@ namespace Data2Graph_Converter
             savePeriod = period;
         }
 
+        public short getSavePeriod()
+        {
+            return savePeriod;
+        }
+
         public void setReadHeaderCrc(uint crc)
         {
             readHeaderCrc = crc;
@@ -57,6 +62,11 @@ namespace Data2Graph_Converter
                 allRecords = new CommonRecordData[getRecordsCount()];
             }
             allRecords[index] = record;
+        }
+
+        public CommonRecordData getRecord(int index)
+        {
+            return allRecords[index];
         }
 
         /// <summary>
