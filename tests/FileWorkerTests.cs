@@ -34,24 +34,6 @@ namespace Data2Graph_Converter.Tests
         }
 
         [Fact]
-        public void CreateReportFile_WritesHtmlWithDate()
-        {
-            string path = Defines.CONFIG_FILE_PATCH + "report_test.html";
-            try
-            {
-                new FileWorker().createReportFile("report_test.html", "13.12.2026 10:00:00");
-
-                string html = File.ReadAllText(path);
-                Assert.Contains("Date: 13.12.2026 10:00:00</td>", html);
-                Assert.Contains("<IMG src=\"image.png\">", html);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
         public void GetData_ReadsIntShortOrZero()
         {
             byte[] buffer = { 0xAA, 0x01, 0x02, 0x03, 0x04, 0xFF, 0xFF };

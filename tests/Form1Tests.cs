@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
 
@@ -8,6 +9,11 @@ namespace Data2Graph_Converter.Tests
 {
     public class Form1Tests
     {
+        private static void ClickFileMenu(Form1 form, string text)
+        {
+            ((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+        }
+
         private static string C5Log()
         {
             // Air dampers (dout bit 7, On 30) is set in the even samples of both records.
@@ -72,7 +78,7 @@ namespace Data2Graph_Converter.Tests
                     form.lb_params.Items.Add(Defines.STRG_AIR_DUMPER);
                     form.lb_params.Items.Add("No such channel");
                     ((Defines.DigitalData)GlobalData.DataArr[3][7]).On = 99;
-                    new FileWorker().writeConfiguration(form.lb_params, null, null);
+                    ClickFileMenu(form, "Save settings");
 
                     // Opening again rebuilds the tables with On 30, and the saved 99 is set on
                     // them.
@@ -88,6 +94,35 @@ namespace Data2Graph_Converter.Tests
             {
                 File.Delete(c5Log);
                 LogFile.DeleteSettings(2);
+            }
+        }
+
+        [Fact]
+        public void Report_SavesGraphImageAndHtmlWithDate()
+        {
+            string c5Log = C5Log();
+            string image = Defines.CONFIG_FILE_PATCH + "image.png", report = Defines.CONFIG_FILE_PATCH + "report.html";
+
+            try
+            {
+                using (Form1 form = new Form1())
+                {
+                    form.openLogFile(c5Log);
+                    DateTime before = DateTime.Now.AddSeconds(-1);
+                    ClickFileMenu(form, "Report");
+
+                    Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(image).Take(4));
+                    string html = File.ReadAllText(report);
+                    Assert.Contains("<IMG src=\"image.png\">", html);
+                    string date = html.Split(new[] { "Date: " }, StringSplitOptions.None)[1].Split('<')[0];
+                    Assert.InRange(DateTime.Parse(date), before, DateTime.Now);
+                }
+            }
+            finally
+            {
+                File.Delete(c5Log);
+                File.Delete(image);
+                File.Delete(report);
             }
         }
     }
