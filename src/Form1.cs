@@ -28,6 +28,7 @@ namespace Data2Graph_Converter
         public Form1()
         {
             Text = Defines.FORM1_TEXT;
+            ClientSize = new System.Drawing.Size(1000, 600);
 
             ToolStripMenuItem fileMenu = new ToolStripMenuItem(Resources.MAIN_WIN_TOOLSTRIP_FILE_TXT);
             fileMenu.DropDownItems.Add(Resources.MAIN_WIN_TOOLSTRIP_FILE_OFILE_TXT, null, openFile_Click);
