@@ -284,9 +284,9 @@ namespace Data2Graph_Converter
                     temp = buff.GetRange(offset, 4).ToArray(); // digit in
                     record.digitIn = System.BitConverter.ToInt32(temp, 0);
 
-                    // Only 1 byte is added after the 4-byte digital input read. The CRC window and
-                    // the record CRC are taken from this offset.
-                    offset = offset + 1;
+                    // The CRC window and the record CRC are taken from the offset after the digital
+                    // input.
+                    offset = offset + 4;
                     i = 0;
 
                     temp = buff.GetRange(offset - (globalData.RecordSize - 4), globalData.RecordSize - 4).ToArray(); // control summ (CRC) check

@@ -32,7 +32,7 @@ namespace Data2Graph_Converter.Tests
             Assert.Equal(new double[] { 0, 30, 0, 30, 0, 30 }, (double[])r1[3, 7]);
         }
 
-        private static byte[] CarelRecord(int seconds, byte digitIn)
+        private static byte[] CarelRecord(int seconds, int digitIn)
         {
             return LogFile.Record(seconds, w =>
             {
