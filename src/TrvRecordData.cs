@@ -38,9 +38,8 @@ namespace Data2Graph_Converter
                     case 1:
                         // dynamic lets one loop read both the short and the UInt16 tables.
                         dynamic tab = (index1 == 0) ? ain : aout;
-                        // aout.Length counts every element, rows times VAL_COUNT, so this bound is
-                        // looser than the row count of either table.
-                        if (index2 < aout.Length) {
+                        // The bound is the row count of the table being read.
+                        if (index2 < tab.GetLength(0)) {
                             double[] val = new double[VAL_COUNT];
                             for (int j = 0; j < val.Length; ++j)
                             {
