@@ -474,10 +474,10 @@ namespace Data2Graph_Converter
             double[] yDout = new double[globalData.getRecordsCount() * 6];
             byte[] value = new byte[globalData.getRecordsCount() * 6];
 
-            // Starts one record before the last, so the final record is not included.
-            // recordsInfile must be at least 2: with 1, index starts at -1 and the stop test at -1
-            // is never met. With 4 records in the file, records 2, 1 and 0 are copied.
-            int index = recordsInfile - 2;
+            // Walks from the last record down to record 0. recordsInfile must be at least 1: with
+            // 0, index starts at -1 and the stop test at -1 is never met. With 4 records in the
+            // file, records 3, 2, 1 and 0 are copied.
+            int index = recordsInfile - 1;
             int targetIndex = 0;
 
             if (paramName == "HotWatPmp")
@@ -485,8 +485,8 @@ namespace Data2Graph_Converter
                 do
                 {
                     value = globalData.getDOut_HeatingWaterPump(index);
-                    // Each byte is widened to one double. If each call returns 6 bytes, record 2
-                    // fills slots 0..5 and record 0 fills slots 12..17.
+                    // Each byte is widened to one double. If each call returns 6 bytes, record 3
+                    // fills slots 0..5 and record 0 fills slots 18..23.
                     Array.Copy(value, 0, yDout, targetIndex, value.Length);
                     // Advancing by the returned length keeps the records contiguous whatever the
                     // byte count of each record.
