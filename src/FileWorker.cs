@@ -94,7 +94,7 @@ namespace Data2Graph_Converter
                 }
                 if (GlobalData.DataArr[3] != null)
                 {
-                    configuration += "#DOUT;";
+                    configuration += (GlobalData.DataArr[2] != null ? "" : ";") + "#DOUT;";
                     foreach (Defines.DigitalData btn in GlobalData.DataArr[3])
                     {
                         if (btn != null)
@@ -208,10 +208,9 @@ namespace Data2Graph_Converter
 
         public int getData(byte[] myBuffer, int placeInArray, int byteCount)
         {
-            byte[] tmpArr = new byte[byteCount];
-            // Three or more bytes are read as a 4-byte int, so placeInArray + 4 must stay inside
-            // the buffer. Two bytes are read as a sign-extended short, and fewer than two return
-            // 0.
+            byte[] tmpArr = new byte[Math.Max(byteCount, 4)];
+            // Three or more bytes are read as a 4-byte int (three bytes are zero-extended). Two
+            // bytes are read as a sign-extended short, and fewer than two return 0.
             if (byteCount > 2)
             {
                 Buffer.BlockCopy(myBuffer, placeInArray, tmpArr, 0, byteCount);
@@ -228,8 +227,8 @@ namespace Data2Graph_Converter
         public void createReportFile(string fileName, string date)    //Report
         {
             string filePath = Defines.CONFIG_FILE_PATCH + fileName;
-            // Any error while creating the file or writing it is swallowed, so a failed report
-            // gives no message.
+            // An error while creating the file is passed over; one while writing it is shown in
+            // a message.
             if (!System.IO.File.Exists(filePath))
             {
                 try
@@ -251,7 +250,10 @@ namespace Data2Graph_Converter
             {
                 System.IO.File.WriteAllText(filePath, str);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
     }
 }

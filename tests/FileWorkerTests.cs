@@ -34,12 +34,35 @@ namespace Data2Graph_Converter.Tests
         }
 
         [Fact]
+        public void WriteConfiguration_SeparatesOutputsWithoutInputs()
+        {
+            GlobalData globalData = GlobalData.getInstance();
+            Defines.ResetDataArr();
+            globalData.LogVersion = 100;
+            Defines.CommonData[][] dataArr = Defines.C6_100_DataArr;
+            GlobalData.DataArr = new Defines.CommonData[][] { dataArr[0], dataArr[1], null, new Defines.CommonData[] { dataArr[3][0] } };
+            ListBox lb = new ListBox();
+            lb.Items.Add("A");
+
+            try
+            {
+                Assert.True(new FileWorker().writeConfiguration(lb, null, null));
+                Assert.Equal("#1;A;#CFG;0;#DOUT;5:0;", File.ReadAllText(Defines.CONFIG_FILE_PATCH + Defines.CFG_C6_FILE_NAME));
+            }
+            finally
+            {
+                LogFile.DeleteSettings(100);
+            }
+        }
+
+        [Fact]
         public void GetData_ReadsIntShortOrZero()
         {
             byte[] buffer = { 0xAA, 0x01, 0x02, 0x03, 0x04, 0xFF, 0xFF };
             FileWorker fileWorker = new FileWorker();
 
             Assert.Equal(0x04030201, fileWorker.getData(buffer, 1, 4));
+            Assert.Equal(0x030201, fileWorker.getData(buffer, 1, 3));
             Assert.Equal(-1, fileWorker.getData(buffer, 5, 2));
             Assert.Equal(0, fileWorker.getData(buffer, 0, 1));
         }
