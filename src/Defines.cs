@@ -369,8 +369,8 @@ namespace Data2Graph_Converter
                         new DigitalData(STRG_COMPR_2_STAT_BIN, false, 1, 24, 0),
                         new DigitalData(STRG_COMPR_3_STAT_BIN, false, 2, 25, 0),
                         new DigitalData(STRG_HOT_GAS_BYPASS_VLV_1, false, 3, 26, 0),
-                        new DigitalData(STRG_HOT_GAS_BYPASS_VLV_2, false, 4, 26, 0),
-                        new DigitalData(STRG_HOT_GAS_BYPASS_VLV_3, false, 5, 26, 0)
+                        new DigitalData(STRG_HOT_GAS_BYPASS_VLV_2, false, 4, 27, 0),
+                        new DigitalData(STRG_HOT_GAS_BYPASS_VLV_3, false, 5, 28, 0)
                     };
                 }
                 return _DataArr;

@@ -11,7 +11,7 @@ namespace Data2Graph_Converter.Tests
             // Version 3 has no digital outputs, so no #DOUT part.
             Defines.ResetDataArr();
 
-            Assert.Equal("#1;1 Circuit Motor Current, A;1 Circuit Motor Voltage, V;#CFG;7;105;0;10;#DIN;23:0;24:0;25:0;26:0;26:0;26:0",
+            Assert.Equal("#1;1 Circuit Motor Current, A;1 Circuit Motor Voltage, V;#CFG;7;105;0;10;#DIN;23:0;24:0;25:0;26:0;27:0;28:0",
                 Defines.GetDefaultCfgStr(Defines.CAREL_DEFAULT_PAR_ARR, Defines.CAREL_DataArr));
         }
 
