@@ -12,10 +12,10 @@ namespace Data2Graph_Converter
         {
             // Reads four bytes at offset, so offset plus 4 must fit in the array; negative values
             // give dates before 1970.
-            int time = BitConverter.ToInt32(byteValue, offset);
+            int seconds = BitConverter.ToInt32(byteValue, offset);
             // Stored seconds count from the Unix epoch, e.g. 86400 gives 2 January 1970.
-            DateTime timesetup = new DateTime(1970, 1, 1);
-            return timesetup.AddSeconds(time);
+            DateTime epoch = new DateTime(1970, 1, 1);
+            return epoch.AddSeconds(seconds);
         }
     }
 }

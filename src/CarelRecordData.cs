@@ -21,7 +21,7 @@ namespace Data2Graph_Converter
             {
                 // index2 is shifted down as each block is passed, so the unshifted value is kept
                 // here for the DataArr lookup.
-                int idxDin = index2;
+                int idxAin = index2;
                 switch (index1)
                 {
                     case 0:
@@ -30,7 +30,7 @@ namespace Data2Graph_Converter
                             double[] val = new double[6];
                             for (int j = 0; j < 6; ++j)
                             {
-                                val[j] = (aIn5s[index2, j]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxDin]).Div;
+                                val[j] = (aIn5s[index2, j]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxAin]).Div;
                             }
                             return val;
                         }
@@ -41,7 +41,7 @@ namespace Data2Graph_Converter
                             double[] val = new double[6];
                             for (int j = 0; j < 6; ++j)
                             {
-                                val[j] = (aInC5s[index2, j]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxDin]).Div;
+                                val[j] = (aInC5s[index2, j]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxAin]).Div;
                             }
                             return val;
                         }
@@ -49,7 +49,7 @@ namespace Data2Graph_Converter
                         // above throws.
                         index2 -= 4;
                         if (index2 < 12) {
-                            return (aIn30s[index2]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxDin]).Div;
+                            return (aIn30s[index2]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxAin]).Div;
                         }
 
                         throw new IndexOutOfRangeException();

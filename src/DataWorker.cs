@@ -107,7 +107,7 @@ namespace Data2Graph_Converter
             short[] arr16s;
             short[] out16s;
             short step16 = 0;
-            List<byte> next50List = new List<byte>();
+            List<byte> nextBlock = new List<byte>();
 
             int offset = 0;
             if (globalData.LogVersion == 2)
@@ -207,14 +207,14 @@ namespace Data2Graph_Converter
 
                     // The block holds six inputs times six samples of 2 bytes each, 72 bytes. Only
                     // even positions start a value, and each group of six values fills one row.
-                    next50List = buff.GetRange(offset, 6 * 6 * 2);
+                    nextBlock = buff.GetRange(offset, 6 * 6 * 2);
                     short[,] arr16sC5 = new short[6,6];
 
-                    for (i = 0; i < next50List.Count; i++)
+                    for (i = 0; i < nextBlock.Count; i++)
                     { // lower 16 bits
                         if ((i % 2) == 0)
                         {
-                            step16 = System.BitConverter.ToInt16(next50List.GetRange(count2, 2).ToArray(), 0);
+                            step16 = System.BitConverter.ToInt16(nextBlock.GetRange(count2, 2).ToArray(), 0);
                             count2 += 2;
                             out16s[count3] = step16;
                             count3++;
@@ -243,19 +243,19 @@ namespace Data2Graph_Converter
                     byte[,] countIn = new byte[4, 6];
                     // There are four counters of six bytes each. When j reaches 6, the loop moves
                     // on to the next row.
-                    next50List = buff.GetRange(offset, 4 * 6);
-                    for (i = 0; i < next50List.Count; i++)
+                    nextBlock = buff.GetRange(offset, 4 * 6);
+                    for (i = 0; i < nextBlock.Count; i++)
                     {
                         if (j < 6)
                         {
-                            countIn[count3, j] = next50List[i];
+                            countIn[count3, j] = nextBlock[i];
                             j++;
                         }
                         else
                         {
                             j = 0;
                             count3++;
-                            countIn[count3, j] = next50List[i];
+                            countIn[count3, j] = nextBlock[i];
                             j++;
                         }
                     }

@@ -96,7 +96,7 @@ namespace Data2Graph_Converter
         public const string STRG_HP_STAGE_1 = "HP Stage1, %";
         public const string STRG_SUPP_AIR_TEMP = "Supply air temp. ,C";
         public const string STRG_EXTR_AIR_TEMP = "Extract air temp.,C";
-        public const string STRG_OUDOOR_AIR_TMEP = "Outdoor air temp.,C";
+        public const string STRG_OUTDOOR_AIR_TEMP = "Outdoor air temp.,C";
         public const string STRG_EXHOUST_AIR_TEMP = "Exhaust air temp.,C";
         public const string STRG_RETURN_WATER_TEMP = "Return water temp.,C";
         public const string STRG_SUPP_AIR_PRES = "Supply air pres., %";
@@ -223,7 +223,7 @@ namespace Data2Graph_Converter
                     {
                         new AnalogData(STRG_SUPP_AIR_TEMP, 10),
                         new AnalogData(STRG_EXTR_AIR_TEMP, 10),
-                        new AnalogData(STRG_OUDOOR_AIR_TMEP, 10),
+                        new AnalogData(STRG_OUTDOOR_AIR_TEMP, 10),
                         new AnalogData(STRG_EXHOUST_AIR_TEMP, 10),
                         new AnalogData(STRG_RETURN_WATER_TEMP, 10),
                         new AnalogData(STRG_SUPP_AIR_PRES, 10),

@@ -192,16 +192,16 @@ namespace Data2Graph_Converter
             }
         }
 
-        private string appendData(string config, int[] zb)
+        private string appendData(string config, int[] values)
         {
-            for (int i = 0; i < zb.Length; i++)
+            for (int i = 0; i < values.Length; i++)
             {
                 // Values are joined by ':' and the last one ends with ','. Example: {1,2,3}
                 // appends "1:2:3,".
-                if (i == zb.Length - 1)
-                    config += zb[i].ToString() + ",";
+                if (i == values.Length - 1)
+                    config += values[i].ToString() + ",";
                 else
-                    config += zb[i].ToString() + ":";
+                    config += values[i].ToString() + ":";
             }
             return config;
         }

@@ -38,7 +38,7 @@ namespace Data2Graph_Converter.Tests
                     form.openLogFile(c5Log);
 
                     // Without a settings file, readConfiguration lists the version's defaults.
-                    string[] names = { Defines.STRG_SUPP_AIR_TEMP, Defines.STRG_EXTR_AIR_TEMP, Defines.STRG_OUDOOR_AIR_TMEP,
+                    string[] names = { Defines.STRG_SUPP_AIR_TEMP, Defines.STRG_EXTR_AIR_TEMP, Defines.STRG_OUTDOOR_AIR_TEMP,
                         Defines.STRG_SUPP_FAN, Defines.STRG_EXHOUST_FAN, Defines.STRG_AIR_DUMPER, Defines.STRG_ALARM_INDI };
                     Assert.Equal(names, form.lb_params.Items.Cast<string>());
                     CurveList curves = form.zedGraph.GraphPane.CurveList;
