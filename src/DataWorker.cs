@@ -120,9 +120,7 @@ namespace Data2Graph_Converter
 
                     CRecordData record = new CRecordData();
 
-                    System.DateTime date = BytesToTimeConverter.ConvertTime(buff.GetRange(offset, 4).ToArray());
-
-                    record.timeStamp = date;
+                    record.timeStamp = BytesToTimeConverter.ConvertTime(buff.GetRange(offset, 4).ToArray());
                     offset = offset + 4;
                     i = 0;
                     // The analog outputs come first, six bytes per channel in channel-major order,
@@ -183,9 +181,7 @@ namespace Data2Graph_Converter
 
                     temp = buff.GetRange(offset, 4).ToArray();
                     offset = offset + 4;
-                    uint recCrc = System.BitConverter.ToUInt32(temp,0);
-
-                    record.recCrc = recCrc;
+                    record.recCrc = System.BitConverter.ToUInt32(temp,0);
 
                     globalData.setAllRecords(k, record);
                 }
@@ -197,9 +193,7 @@ namespace Data2Graph_Converter
                 { // loop per each record
                     CarelRecordData record = new CarelRecordData();
 
-                    System.DateTime date = BytesToTimeConverter.ConvertTime(buff.GetRange(offset, 4).ToArray());
-
-                    record.timeStamp = date;
+                    record.timeStamp = BytesToTimeConverter.ConvertTime(buff.GetRange(offset, 4).ToArray());
                     offset = offset + 4;
                     i = 0; j = 0;
                     count2 = 0; count3 = 0;
@@ -293,8 +287,7 @@ namespace Data2Graph_Converter
                     CheckerCRC.checkCRC(temp, temp.Length);
                     temp = buff.GetRange(offset, 4).ToArray();
                     offset = offset + 4;
-                    uint recCrc = System.BitConverter.ToUInt32(temp, 0);
-                    record.recCrc = recCrc;
+                    record.recCrc = System.BitConverter.ToUInt32(temp, 0);
 
                     globalData.setAllRecords(k, record);
                 }
