@@ -61,8 +61,8 @@ namespace Data2Graph_Converter
                         if (index2 < GlobalData.DataArr[3].Length)
                         {
 
-                            double[] val = new double[6];
-                            for (int j = 0; j < 6; ++j)
+                            double[] val = new double[Defines.DIGIT_OUT_VALUES];
+                            for (int j = 0; j < Defines.DIGIT_OUT_VALUES; ++j)
                             {
                                 // Each of the six dout words is one sample. The same bit Pos is
                                 // tested in each of them.

@@ -25,21 +25,21 @@ namespace Data2Graph_Converter
                 switch (index1)
                 {
                     case 0:
-                        if (index2 < 6)
+                        if (index2 < Defines.CAREL_AIN_COUNT)
                         {
-                            double[] val = new double[6];
-                            for (int j = 0; j < 6; ++j)
+                            double[] val = new double[Defines.CAREL_AIN_VALUES];
+                            for (int j = 0; j < Defines.CAREL_AIN_VALUES; ++j)
                             {
                                 val[j] = (aIn5s[index2, j]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxAin]).Div;
                             }
                             return val;
                         }
                         // Indices 6 to 9 land here as rows 0 to 3 of the byte block aInC5s.
-                        index2 -= 6;
-                        if (index2 < 4)
+                        index2 -= Defines.CAREL_AIN_COUNT;
+                        if (index2 < Defines.CAREL_AINC_COUNT)
                         {
-                            double[] val = new double[6];
-                            for (int j = 0; j < 6; ++j)
+                            double[] val = new double[Defines.CAREL_AINC_VALUES];
+                            for (int j = 0; j < Defines.CAREL_AINC_VALUES; ++j)
                             {
                                 val[j] = (aInC5s[index2, j]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxAin]).Div;
                             }
@@ -47,8 +47,8 @@ namespace Data2Graph_Converter
                         }
                         // Indices 10 to 21 map to the twelve single values in aIn30s. Index 22 and
                         // above throws.
-                        index2 -= 4;
-                        if (index2 < 12) {
+                        index2 -= Defines.CAREL_AINC_COUNT;
+                        if (index2 < Defines.CAREL_AINSH30_COUNT) {
                             return (aIn30s[index2]) / (double)((Defines.AnalogData)GlobalData.DataArr[0][idxAin]).Div;
                         }
 

@@ -29,7 +29,7 @@ namespace Data2Graph_Converter
             {
                 case 2:
                 case 3:
-                case 4:
+                case Defines.TRV_VER:
                     globalData.PacketSize = System.BitConverter.ToInt32(buff, currIdx);
                     currIdx += 4;
 
@@ -44,7 +44,7 @@ namespace Data2Graph_Converter
                 // the order of those two fields differs. The header is 14 bytes including the CRC.
                 case 100:
                 case 101:
-                case 111:
+                case Defines.C8_LOG_VER:
                     globalData.RecordSize = System.BitConverter.ToInt16(buff, currIdx);
                     currIdx += 2;
                     globalData.PacketSize = System.BitConverter.ToInt32(buff, currIdx);
@@ -75,7 +75,7 @@ namespace Data2Graph_Converter
 
             try
             {
-                if (globalData.LogVersion == 100 || globalData.LogVersion == 101 || globalData.LogVersion == 111)
+                if (globalData.LogVersion == 100 || globalData.LogVersion == 101 || globalData.LogVersion == Defines.C8_LOG_VER)
                 {
                     System.Array.Copy(buff, 14, temp, 0, temp.Length);
                 }
@@ -161,7 +161,7 @@ namespace Data2Graph_Converter
                     offset = offset + 4;
 
                     i = 0;
-                    int[] data = new int[6];
+                    int[] data = new int[Defines.DIGIT_OUT_VALUES];
                     // There are six 4-byte digital output words, 24 bytes in all, one per sample.
                     for (int m = 0; m < 24; m += 4)
                     { // digit out
@@ -176,11 +176,11 @@ namespace Data2Graph_Converter
 
                     // This takes the RecordSize-4 bytes that end at the CRC field. That only lines
                     // up when the fields read so far fill exactly RecordSize-4.
-                    temp = buff.GetRange(offset - (globalData.RecordSize - 4), globalData.RecordSize - 4).ToArray(); // control summ (CRC) check
+                    temp = buff.GetRange(offset - (globalData.RecordSize - Defines.CRC_COUNT), globalData.RecordSize - Defines.CRC_COUNT).ToArray(); // control summ (CRC) check
                     CheckerCRC.checkCRC(temp, temp.Length);
 
-                    temp = buff.GetRange(offset, 4).ToArray();
-                    offset = offset + 4;
+                    temp = buff.GetRange(offset, Defines.CRC_COUNT).ToArray();
+                    offset = offset + Defines.CRC_COUNT;
                     record.recCrc = System.BitConverter.ToUInt32(temp,0);
 
                     globalData.setAllRecords(k, record);
@@ -197,12 +197,12 @@ namespace Data2Graph_Converter
                     offset = offset + 4;
                     i = 0; j = 0;
                     count2 = 0; count3 = 0;
-                    out16s = new short[6];
+                    out16s = new short[Defines.CAREL_AIN_VALUES];
 
                     // The block holds six inputs times six samples of 2 bytes each, 72 bytes. Only
                     // even positions start a value, and each group of six values fills one row.
-                    nextBlock = buff.GetRange(offset, 6 * 6 * 2);
-                    short[,] arr16sC5 = new short[6,6];
+                    nextBlock = buff.GetRange(offset, Defines.CAREL_AIN_COUNT * Defines.CAREL_AIN_VALUES * 2);
+                    short[,] arr16sC5 = new short[Defines.CAREL_AIN_COUNT, Defines.CAREL_AIN_VALUES];
 
                     for (i = 0; i < nextBlock.Count; i++)
                     { // lower 16 bits
@@ -214,10 +214,10 @@ namespace Data2Graph_Converter
                             count3++;
                         }
 
-                        if (count3 == 6)
+                        if (count3 == Defines.CAREL_AIN_VALUES)
                         {
                             count3 = 0;
-                            for (int ii = 0; ii < 6; ii++)
+                            for (int ii = 0; ii < Defines.CAREL_AIN_VALUES; ii++)
                             {
                                 arr16sC5[j, ii] = out16s[ii];
                             }
@@ -227,20 +227,20 @@ namespace Data2Graph_Converter
 
                     record.aIn5s = arr16sC5;
 
-                    offset += 6 * 12; // 6Ins*2*6bytes
+                    offset += Defines.CAREL_AIN_COUNT * Defines.CAREL_AIN_VALUES * 2;
 
                     arr16sC5 = null;
 
                     i = 0; j = 0;
                     count2 = 0; count3 = 0;
 
-                    byte[,] countIn = new byte[4, 6];
+                    byte[,] countIn = new byte[Defines.CAREL_AINC_COUNT, Defines.CAREL_AINC_VALUES];
                     // There are four counters of six bytes each. When j reaches 6, the loop moves
                     // on to the next row.
-                    nextBlock = buff.GetRange(offset, 4 * 6);
+                    nextBlock = buff.GetRange(offset, Defines.CAREL_AINC_COUNT * Defines.CAREL_AINC_VALUES);
                     for (i = 0; i < nextBlock.Count; i++)
                     {
-                        if (j < 6)
+                        if (j < Defines.CAREL_AINC_VALUES)
                         {
                             countIn[count3, j] = nextBlock[i];
                             j++;
@@ -256,14 +256,14 @@ namespace Data2Graph_Converter
 
                     record.aInC5s = countIn;
 
-                    offset += 4 * 6;
+                    offset += Defines.CAREL_AINC_COUNT * Defines.CAREL_AINC_VALUES;
 
                     countIn = null;
 
                     i = 0;
 
-                    short[] arr16sC30 = new short[12];
-                    for (int m = 0; m < 12; m++)
+                    short[] arr16sC30 = new short[Defines.CAREL_AINSH30_COUNT];
+                    for (int m = 0; m < Defines.CAREL_AINSH30_COUNT; m++)
                     { // 12 ins
                         temp = buff.GetRange(offset, 2).ToArray();
                         arr16sC30[i] = System.BitConverter.ToInt16(temp, 0);
@@ -283,16 +283,16 @@ namespace Data2Graph_Converter
                     offset = offset + 4;
                     i = 0;
 
-                    temp = buff.GetRange(offset - (globalData.RecordSize - 4), globalData.RecordSize - 4).ToArray(); // control summ (CRC) check
+                    temp = buff.GetRange(offset - (globalData.RecordSize - Defines.CRC_COUNT), globalData.RecordSize - Defines.CRC_COUNT).ToArray(); // control summ (CRC) check
                     CheckerCRC.checkCRC(temp, temp.Length);
-                    temp = buff.GetRange(offset, 4).ToArray();
-                    offset = offset + 4;
+                    temp = buff.GetRange(offset, Defines.CRC_COUNT).ToArray();
+                    offset = offset + Defines.CRC_COUNT;
                     record.recCrc = System.BitConverter.ToUInt32(temp, 0);
 
                     globalData.setAllRecords(k, record);
                 }
             }
-            else if (globalData.LogVersion == 4)
+            else if (globalData.LogVersion == Defines.TRV_VER)
             {
                 offset = 0;
                 GlobalData.DataArr = Defines.TRV_DataArr;
@@ -356,7 +356,7 @@ namespace Data2Graph_Converter
                 offset = 0;
                 if (globalData.LogVersion == 100) GlobalData.DataArr = Defines.C6_100_DataArr;
                 else if(globalData.LogVersion == 101) GlobalData.DataArr = Defines.C6_101_DataArr;
-                else if(globalData.LogVersion == 111) GlobalData.DataArr = Defines.C8_DataArr;
+                else if(globalData.LogVersion == Defines.C8_LOG_VER) GlobalData.DataArr = Defines.C8_DataArr;
                 else GlobalData.DataArr = null;
 
                 // An unknown version leaves DataArr null, and then no records are decoded.

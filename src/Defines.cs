@@ -906,10 +906,10 @@ namespace Data2Graph_Converter
         {
             { 2, CFG_FILE_NAME },
             { 3, CFG_CAREL_FILE_NAME },
-            { 4, CFG_TRV_FILE_NAME },
+            { TRV_VER, CFG_TRV_FILE_NAME },
             { 100, CFG_C6_FILE_NAME },
             { 101, CFG_C6_FILE_NAME_101 },
-            { 111, CFG_C8_FILE_NAME }
+            { C8_LOG_VER, CFG_C8_FILE_NAME }
         };
 
         public static string STRG_MESSAGE_1 = Resources.SETTINGS_ERROR_1_MESSAGE;
