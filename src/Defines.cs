@@ -62,9 +62,6 @@ namespace Data2Graph_Converter
         public const int AOUT_COUNT = 6;
         public const int AIN_COUNT = 2;
         public const int DIGIT_IN_COUNT = 4;
-        /// <summary>
-        /// The value is one plus five.
-        /// </summary>
         public const int DIGIT_OUT_VALUES = 1 + 5;
         public const int DIGIT_OUT_COUNT = 4;
         public const int CRC_COUNT = 4;
